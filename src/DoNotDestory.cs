@@ -4,7 +4,7 @@ public class DoNotDestory : MonoBehaviour
 {
     void Awake()
     {
-        if (GameObject.FindGameObjectsWithTag("Music").Length <1)
+        if (GameObject.FindGameObjectsWithTag("Music").Length > 1)
         {
             Destroy(gameObject);
         }

@@ -103,4 +103,14 @@ public class JobTests
     {
         Assert.StartsWith("level 1 ", Game.Step("Click"));
     }
+
+    [Fact]
+    public void MusicSurvivesSceneLoadsAsOneObject()
+    {
+        var music = GameObject.FindGameObjectsWithTag("Music");
+        Assert.Single(music);
+        Game.Step("Click");
+        Assert.StartsWith("level 1 music=1 pos=(0.00", Frames(5, "Horizontal=-1"));
+        Assert.True(music[0]);
+    }
 }
