@@ -38,6 +38,14 @@ public class JobTests
     }
 
     [Fact]
+    public void SpaceLowersHealthOnTheSameFrame()
+    {
+        Game.Step("Click");
+        Assert.Contains("HEALTH :4", Game.Step("Space"));
+        Assert.Contains("HEALTH :3", Game.Step("Space"));
+    }
+
+    [Fact]
     public void EscapePrintsHiAndQuits()
     {
         Game.Step("Click");
