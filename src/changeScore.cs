@@ -14,9 +14,9 @@ public class changeScore : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Adds one point on every frame that the overlap holds, so the score grows for as long as
-        // the chest check stays in contact.
-        if (detectChest())
+        // Adds one point on the frame that the chest check comes into contact, not on every frame
+        // that the overlap holds.
+        if (!onChest & detectChest())
         {
             score++;
             txt.text = "Score:" + score.ToString();

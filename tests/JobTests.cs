@@ -69,11 +69,11 @@ public class JobTests
     }
 
     [Fact]
-    public void ScoreGrowsEveryFrameOnTheChest()
+    public void ScoreGrowsOnceOnTheChest()
     {
         Game.Step("Click");
         Assert.Contains("Score:1", Frames(5, "Horizontal=1"));
-        Assert.Contains("Score:2", Game.Step("Horizontal=0"));
+        Assert.Contains("Score:1", Game.Step("Horizontal=0"));
     }
 
     [Fact]
